@@ -46,8 +46,7 @@ namespace UnityEngine {
 
 		public void SendMessage(string methodName, object value) {
 			foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToList())
-				if (m != null)
-					Engine.Call(m, methodName, value);
+				Engine.Call(m, methodName, value);
 		}
 
 		public static GameObject Find(string path) {
@@ -88,8 +87,10 @@ namespace UnityEngine {
 
 		public static void NewScene() => scene.Clear();
 
-		internal static void Call(MonoBehaviour script, string methodName, params object[] args) =>
-			script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, args);
+		internal static void Call(MonoBehaviour script, string methodName, params object[] args) {
+			if (script != null)
+				script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, args);
+		}
 
 		internal static List<T> All<T>() => scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<T>().ToList();
 
@@ -100,7 +101,7 @@ namespace UnityEngine {
 			All<Rigidbody>().ForEach(r => r.force = Vector3.zero);
 			foreach (string message in new[] { "FixedUpdate", "Update", "LateUpdate" })
 				foreach (MonoBehaviour s in All<MonoBehaviour>())
-					if (s != null && s.enabled)
+					if (s.enabled)
 						Call(s, message);
 			Input.down.Clear();
 			Input.up.Clear();
