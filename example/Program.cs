@@ -53,6 +53,7 @@ public class Program {
 		BulletUI fire = GameObject.Find("Fire").GetComponent<BulletUI>();
 		switch(w[0]) {
 		case "frames": for(int i = int.Parse(w[1]); i > 0; i--) Engine.Frame(); break;
+		case "render": Engine.Frame(false); break;
 		case "tilt": Input.acceleration = at; break;
 		case "drag": touch.position = new Vector2(f(1), f(2)); control.touchCtrl.OnDrag(touch); break;
 		case "lift": control.touchCtrl.OnPointerUp(touch); break;

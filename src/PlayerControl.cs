@@ -96,6 +96,14 @@ public class PlayerControl : MonoBehaviour
 
 	private void Update()
 	{
+		if (Input.GetKeyDown(KeyCode.Space))
+		{
+			EnableShootBullet();
+		}
+		else if (Input.GetKeyUp(KeyCode.Space))
+		{
+			DisableShootBullet();
+		}
 		// The gun takes priority; missiles fire only while the gun is off.
 		if (isShootBullet)
 		{
@@ -109,14 +117,6 @@ public class PlayerControl : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		if (Input.GetKeyDown(KeyCode.Space))
-		{
-			EnableShootBullet();
-		}
-		else if (Input.GetKeyUp(KeyCode.Space))
-		{
-			DisableShootBullet();
-		}
 		if (myTransform.position.z > 480f)
 		{
 			myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y, 480f);

@@ -94,12 +94,12 @@ namespace UnityEngine {
 
 		internal static List<T> All<T>() => scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<T>().ToList();
 
-		public static void Frame() {
+		public static void Frame(bool physics = true) {
 			List<MonoBehaviour> fresh = All<MonoBehaviour>().Where(s => !s.started).ToList();
 			fresh.ForEach(s => { s.started = true; Call(s, "Awake"); });
 			fresh.ForEach(s => Call(s, "Start"));
 			All<Rigidbody>().ForEach(r => r.force = Vector3.zero);
-			foreach (string message in new[] { "FixedUpdate", "Update", "LateUpdate" })
+			foreach (string message in new[] { "FixedUpdate", "Update", "LateUpdate" }.Skip(physics ? 0 : 1))
 				foreach (MonoBehaviour s in All<MonoBehaviour>())
 					if (s.enabled)
 						Call(s, message);
@@ -127,7 +127,6 @@ namespace UnityEngine {
 		public override string ToString() => System.FormattableString.Invariant($"({x:F1}, {y:F1}, {z:F1})");
 	}
 
-	// Keeps only the Euler angles.
 	public struct Quaternion {
 		public Vector3 eulerAngles;
 		public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
@@ -150,7 +149,6 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static Vector3 acceleration;
-		// Keys that the host presses or lets go, seen in the next frame only.
 		public static HashSet<KeyCode> down = new(), up = new();
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => up.Contains(key);

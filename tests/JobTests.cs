@@ -27,7 +27,7 @@ public class JobTests {
 
 	[Fact]
 	public void Weapons () {
-		Assert.Contains("bullets 1 missiles 1", Play("missile on", "space down", "frames 1", "space up", "frames 1"));
+		Assert.Contains("bullets 1 missiles 1", Play("missile on", "space down", "render", "space up", "render"));
 		control.missileshootParticle.enableEmission = true;
 		Play("missile off");
 		Assert.False(control.missileshootParticle.enableEmission);
