@@ -145,7 +145,7 @@ public class PlayerControl : MonoBehaviour
 		}
 		if (touchCtrl.GetAxis("Mouse X") != 0f)
 		{
-			GetComponent<Rigidbody>().AddRelativeForce(0f - touchCtrl.GetAxis("Mouse X") * sideForce * Time.fixedDeltaTime, 0f, 0f);
+			GetComponent<Rigidbody>().AddRelativeForce(-touchCtrl.GetAxis("Mouse X") * sideForce * Time.fixedDeltaTime, 0f, 0f);
 		}
 		// Tilt is measured against the reading taken in Start, so however the phone was held then
 		// counts as level flight.
@@ -153,7 +153,7 @@ public class PlayerControl : MonoBehaviour
 		// Yaw keeps accumulating every step, while roll and pitch only ease toward a target set by
 		// the current tilt.
 		euler += new Vector3(0f, vector.x * turnSpeed, 0f);
-		euler = new Vector3(euler.x, euler.y, Mathf.Lerp(euler.z, (0f - vector.x) * maxTurnLean, Time.deltaTime));
+		euler = new Vector3(euler.x, euler.y, Mathf.Lerp(euler.z, -vector.x * maxTurnLean, Time.deltaTime));
 		euler = new Vector3(Mathf.Lerp(euler.x, vector.y * maxTilt, Time.deltaTime), euler.y, euler.z);
 		Quaternion b = Quaternion.Euler(euler);
 		// Quaternion.Lerp clamps t to 1, so with the default sensitivity of 10 the rotation jumps
@@ -178,7 +178,7 @@ public class PlayerControl : MonoBehaviour
 		// Runs before the smoke check, so a killing hit still sets smoke in this same call.
 		if (HudController.sliderPlayerHealth.value <= 0f)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(deadObj, myTransform.position, myTransform.rotation);
+			GameObject gameObject = Object.Instantiate(deadObj, myTransform.position, myTransform.rotation);
 			Camera.main.GetComponent<CameraSmoothFollow>().Target = gameObject;
 			GameManager.Instance.GameStatus = "Loose";
 			GameManager.Instance.LevelCheck();
