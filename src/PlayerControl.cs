@@ -149,16 +149,16 @@ public class PlayerControl : MonoBehaviour
 		}
 		// Tilt is measured against the reading taken in Start, so however the phone was held then
 		// counts as level flight.
-		Vector3 vector = Input.acceleration - initAccel;
+		Vector3 tilt = Input.acceleration - initAccel;
 		// Yaw keeps accumulating every step, while roll and pitch only ease toward a target set by
 		// the current tilt.
-		euler += new Vector3(0f, vector.x * turnSpeed, 0f);
-		euler = new Vector3(euler.x, euler.y, Mathf.Lerp(euler.z, -vector.x * maxTurnLean, Time.deltaTime));
-		euler = new Vector3(Mathf.Lerp(euler.x, vector.y * maxTilt, Time.deltaTime), euler.y, euler.z);
-		Quaternion b = Quaternion.Euler(euler);
+		euler += new Vector3(0f, tilt.x * turnSpeed, 0f);
+		euler = new Vector3(euler.x, euler.y, Mathf.Lerp(euler.z, -tilt.x * maxTurnLean, Time.deltaTime));
+		euler = new Vector3(Mathf.Lerp(euler.x, tilt.y * maxTilt, Time.deltaTime), euler.y, euler.z);
+		Quaternion target = Quaternion.Euler(euler);
 		// Quaternion.Lerp clamps t to 1, so with the default sensitivity of 10 the rotation jumps
 		// straight to the target.
-		myTransform.rotation = Quaternion.Lerp(myTransform.rotation, b, sensitivity);
+		myTransform.rotation = Quaternion.Lerp(myTransform.rotation, target, sensitivity);
 		myTransform.position = new Vector3(myTransform.position.x, Mathf.Clamp(myTransform.position.y, 20f, 80f), myTransform.position.z);
 	}
 
@@ -178,11 +178,11 @@ public class PlayerControl : MonoBehaviour
 		// Runs before the smoke check, so a killing hit still sets smoke in this same call.
 		if (HudController.sliderPlayerHealth.value <= 0f)
 		{
-			GameObject gameObject = Object.Instantiate(deadObj, myTransform.position, myTransform.rotation);
-			Camera.main.GetComponent<CameraSmoothFollow>().Target = gameObject;
+			GameObject wreck = Object.Instantiate(deadObj, myTransform.position, myTransform.rotation);
+			Camera.main.GetComponent<CameraSmoothFollow>().Target = wreck;
 			GameManager.Instance.GameStatus = "Loose";
 			GameManager.Instance.LevelCheck();
-			Object.Destroy(base.gameObject);
+			Object.Destroy(gameObject);
 		}
 		// With a maxHealth of 100, heavy smoke starts below 16.7 and light smoke below 33.3.
 		// Nothing in this class stops the smoke again.
